@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace LantaLix.PrintConnector.Model
+{
+	/// <summary>
+	/// Writes the job's PDF under the same file name into every configured output folder.
+	/// </summary>
+	public class FileShareAction : PdfAction
+	{
+        private List<OutputPath> _outputPaths = new List<OutputPath>();
+		public List<OutputPath> OutputPaths
+		{
+			get { return _outputPaths; }
+			set { _outputPaths = value; }
+		}
+
+        public void Execute(byte[] pdfBytes, string fileName)
+		{
+            try
+            {
+                // A failing folder ends the loop, so later paths in the list are skipped; the
+                // exception is swallowed.
+                foreach (var path in _outputPaths)
+                {
+                    File.WriteAllBytes(Path.Combine(path.Path, string.Format("{0}", fileName)), pdfBytes);
+                }
+            }
+            catch (Exception) { }
+		}
+
+        public void AddPath(OutputPath path)
+        {
+            OutputPaths.Add(path);
+        }
+	}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+
+namespace LantaLix.PrintConnector.Model
+{
+	/// <summary>
+	/// Portrait is the default value, 0.
+	/// </summary>
+	public enum Orientation
+	{
+		Portrait,
+		Landscape
+	}
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using LantaLix.PrintConnector.Model;
+
+namespace LantaLix.PrintConnector.Repository
+{
+    /// <summary>
+    /// In-memory IRepository whose data comes from fixed resource strings; every call builds new
+    /// objects, so nothing changed on a returned object carries over to the next call.
+    /// </summary>
+    public class TestRepositorsy : IRepository
+    {
+        public void SavePrinter(VirtualPrinter virtualPrinter)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Returns three printers in a fixed order, and only the first one has actions.
+        /// </summary>
+        public List<VirtualPrinter> LoadPrinters()
+        {
+            var printers = new List<VirtualPrinter>();
+
+            VirtualPrinter virtualPrinter = null;
+
+            VirtualPrinter printer = new VirtualPrinter
+                {
+                    Name = Properties.Resources.Cond,
+                    Description = Properties.Resources.conwft,
+                    OutputPath = Properties.Resources.cvxcv
+                };
+            virtualPrinter = printer;
+
+            // The initializer never sets Actions, so the VirtualPrinter constructor must create
+            // that collection or these Add calls throw NullReferenceException.
+            virtualPrinter.Actions.Add(new EmailAction
+                {
+                    Name = Properties.Resources.aaa
+                });
+
+            // Two e-mail actions sit side by side, told apart only by Name.
+            virtualPrinter.Actions.Add(new EmailAction
+                {
+                    Name = Properties.Resources.Email_to_Recipient
+                });
+
+            // OutputPaths is replaced here with a new list holding one path.
+            virtualPrinter.Actions.Add(new FileShareAction
+            {
+                Name = Properties.Resources.Fileshare_bdfb,
+                OutputPaths = new List<OutputPath>() { new OutputPath()
+                                                            {
+                                                            Path = Properties.Resources.rtherhth
+                                                            } }
+            });
+
+            virtualPrinter.Actions.Add(new PhysicalPrintingAction
+        {
+            Name = Properties.Resources.Physical_Printing_a93a
+        });
+
+            printers.Add(virtualPrinter);
+
+            // The second and third printers differ only in Name; both share the same Description
+            // and OutputPath resources.
+            printers.Add(new VirtualPrinter
+                {
+                    Name = Properties.Resources.Assa,
+                    Description = Properties.Resources._Description,
+                    OutputPath = Properties.Resources.OutputPath
+                });
+
+            printers.Add(new VirtualPrinter
+                {
+                    Name = Properties.Resources.aad,
+                    Description = Properties.Resources._Description,
+                    OutputPath = Properties.Resources.OutputPath
+                });
+
+            return printers;
+        }
+
+        public void DeletePrinter(string name)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void DeleteAction(Guid id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void DeletePath(Guid id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public VirtualPrinterAction SaveAction(string printerName, VirtualPrinterAction action)
+        {
+            throw new NotImplementedException();
+        }
+
+        public OutputPath SavePath(Guid actionId, OutputPath outputPath)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SavePrinter(string name, string newPrinterName, string smtpAddress, int smtpPort, string smtpUsername, string smtpPassword, string fileNamePattern, bool useSSL, bool isSmtp, bool isSilent)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void SavePrintingAction(Guid id, string name)
+        {
+            throw new NotImplementedException();
+        }
+
+        public VirtualPrinterAction SaveAction(VirtualPrinterAction action)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Port is fixed in code, while the address and credentials come from resources.
+        /// </summary>
+        public SmtpMailer GetMailer()
+        {
+            return new SmtpMailer
+                {
+                    Address = Properties.Resources.dfgsdf,
+                    Port = 123,
+                    Username = Properties.Resources.gfhgf,
+                    Password = Properties.Resources.ghfgh
+                };
+        }
+
+        public void SaveSettings(SmtpMailer mailer)
+        {
+            throw new NotImplementedException();
+        }
+
+        #region Licence Management
+
+        public bool ActivateLicence(string product, string email, Guid licenseKey)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool IsLicensed(string product)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool DeactivateLicence()
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace LantaLix.TriggerPrinter.Views
+{
+    public partial class EmailActionDetails : UserControl
+    {
+        /// <summary>
+        /// Code-behind only; layout and bindings live in the XAML.
+        /// </summary>
+        public EmailActionDetails()
+        {
+            InitializeComponent();
+        }
+    }
+}
