@@ -1,6 +1,3 @@
-using Ghostscript.NET;
-using Ghostscript.NET.Rasterizer;
-
 namespace LantaLix.PrintConnector.Model
 {
 	/// <summary>

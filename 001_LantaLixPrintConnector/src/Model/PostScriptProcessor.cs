@@ -45,10 +45,10 @@ namespace LantaLix.PrintConnector.Model
         private Byte[] GetPdfAInternal( string filePath )
         {
             GhostscriptPipedOutput gsPipedOutput = new GhostscriptPipedOutput();
-            // Ghostscript writes to the piped handle through "%stdout%" followed by the handle
-            // number, so the output is captured in memory and no file is written. ClientHandle
-            // must parse as an int, or int.Parse throws.
-            string outputDevice = "%stdout%" + int.Parse( gsPipedOutput.ClientHandle ).ToString();
+            // Ghostscript writes to the piped handle through "%handle%" followed by the handle
+            // number in hexadecimal, so the output is captured in memory and no file is written.
+            // ClientHandle must parse as an int, or int.Parse throws.
+            string outputDevice = "%handle%" + int.Parse( gsPipedOutput.ClientHandle ).ToString( "X2" );
 
             using( var processor = new GhostscriptProcessor( _gs ) )
             {
@@ -143,7 +143,6 @@ namespace LantaLix.PrintConnector.Model
                 switches.Add(@"-empty");
                 switches.Add(@"-dBATCH");
                 switches.Add(@"-dNOPAUSE");
-                switches.Add(@"-sProcessColorModel=DeviceCMYK");
                 switches.Add(@"-sColorConversionStrategy=CMYK");
                 switches.Add(@"-dPDFACompatibilityPolicy=1");
                 switches.Add(string.Format(@"-sDEVICE={0}", device));

@@ -174,11 +174,10 @@ namespace LantaLix.PrintConnector.Model
         List<XpsDocument> ImageToXps(string filePath, byte[] stamp)
         {
             var xpsDocuments = new List<XpsDocument>();
-            // The same fixed temp path is used for every job, so concurrent jobs under one user
-            // would overwrite each other's TIFF.
-            var tifFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), @".vpdemo\temp.tif");
+            // Each job gets its own TIFF in the temp folder.
+            var tifFilePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(filePath) + ".tif");
 
-            PostScriptProcessor.GetTiff(tifFilePath, filePath, Constants.GhostscriptTiffUSgDevice, 300, true);
+            PostScriptProcessor.GetTiff(tifFilePath, filePath, Constants.GhostscriptTiffUSgDevice, 300, "lzw");
 
             // OnLoad caching reads every frame into memory before the stream closes, which is why
             // the frames stay usable after this block.
@@ -255,9 +254,8 @@ namespace LantaLix.PrintConnector.Model
 
                     fixedDoc.Pages.Add(pageContent);
 
-                    // The per-page path embeds the full source file path, so the source must be a
-                    // plain name for this to resolve to a valid file path.
-                    var frameXpsPath = string.Format(@"c:\Users\jdoe\Downloads\temp\{0}_{1}.xps", filePath, i);
+                    // Each page goes to the temp folder under the job's file name.
+                    var frameXpsPath = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1}.xps", Path.GetFileName(filePath), i));
                     if (File.Exists(frameXpsPath))
                         File.Delete(frameXpsPath);
 
@@ -280,7 +278,7 @@ namespace LantaLix.PrintConnector.Model
             {
                 var xpsDocuments = ImageToXps(sourceFile, stamp);
 
-                var outputXpsPath = string.Format(@"c:\Users\jdoe\Downloads\temp\{0}_split.xps", sourceFile);
+                var outputXpsPath = Path.Combine(Path.GetTempPath(), string.Format("{0}_split.xps", Path.GetFileName(sourceFile)));
 
                 if (File.Exists(outputXpsPath))
                     File.Delete(outputXpsPath);

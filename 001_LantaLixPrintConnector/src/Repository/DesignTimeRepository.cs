@@ -8,7 +8,7 @@ namespace LantaLix.PrintConnector.Repository
     /// In-memory IRepository whose data comes from fixed resource strings; every call builds new
     /// objects, so nothing changed on a returned object carries over to the next call.
     /// </summary>
-    public class TestRepositorsy : IRepository
+    public class DesignTimeRepository : IRepository
     {
         public void SavePrinter(VirtualPrinter virtualPrinter)
         {

@@ -1,0 +1,21 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+
+namespace A
+{
+    internal static class A
+    {
+        /// <summary>
+        /// The bitmap as PNG bytes, the form PdfProcessor and XpsPrinter take a stamp in.
+        /// </summary>
+        internal static byte[] bu(Bitmap bitmap)
+        {
+            using (var stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+    }
+}
