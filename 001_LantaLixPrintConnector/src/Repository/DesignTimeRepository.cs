@@ -147,9 +147,12 @@ namespace LantaLix.PrintConnector.Repository
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Design time shows the unlicensed state.
+        /// </summary>
         public bool IsLicensed(string product)
         {
-            throw new NotImplementedException();
+            return false;
         }
 
         public bool DeactivateLicence()

@@ -1,6 +1,7 @@
 namespace LantaLix.TriggerPrinter.Commands {
   using System;
   using System.Windows;
+  using LantaLix.PrintConnector;
   using LantaLix.PrintConnector.Model;
   using LantaLix.TriggerPrinter.ViewModels;
 
