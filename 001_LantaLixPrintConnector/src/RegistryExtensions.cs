@@ -27,10 +27,18 @@ namespace LantaLix.PrintConnector
 
         public static string GetPrinterOutputPath(string printerName)
         {
-            using (var key = Registry.LocalMachine.OpenSubKey(SmartPrintersKey + @"\" + printerName))
+            using (var key = Registry.LocalMachine.OpenSubKey(GetSmartPrinterKey(printerName)))
             {
                 return key == null ? null : key.GetValue(OutputPathValue) as string;
             }
+        }
+
+        /// <summary>
+        /// The key under HKEY_LOCAL_MACHINE that records one virtual printer.
+        /// </summary>
+        public static string GetSmartPrinterKey(string printerName)
+        {
+            return SmartPrintersKey + @"\" + printerName;
         }
 
         private static IEnumerable<string> GetSubKeyNames(string path)

@@ -77,7 +77,7 @@ namespace LantaLix.Tests
             TestHost.RegisterPrinter("tp2", TestHost.NewFolder());
             Assert.Equal(2, new XmlRepository().LoadPrinters().Count);
 
-            Registry.LocalMachine.DeleteSubKeyTree(RegistryExtensions.SmartPrintersKey + @"\tp2");
+            Registry.LocalMachine.DeleteSubKeyTree(RegistryExtensions.GetSmartPrinterKey("tp2"));
             Assert.Equal(new[] { "tp1" }, new XmlRepository().LoadPrinters().Select(p => p.Name));
         }
 

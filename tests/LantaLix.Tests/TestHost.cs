@@ -31,7 +31,7 @@ namespace LantaLix.Tests
         /// </summary>
         public static void RegisterPrinter(string name, string outputPath)
         {
-            using (var key = Registry.LocalMachine.CreateSubKey(RegistryExtensions.SmartPrintersKey + @"\" + name))
+            using (var key = Registry.LocalMachine.CreateSubKey(RegistryExtensions.GetSmartPrinterKey(name)))
                 key.SetValue(RegistryExtensions.OutputPathValue, outputPath);
         }
 

@@ -34,7 +34,7 @@ namespace LantaLix.PrintConnector.Driver
                 server.InstallPrintQueue(printerName, DriverName, new[] { portName }, PrintProcessor, PrintQueueAttributes.Direct);
             }
 
-            using (var printer = Registry.LocalMachine.CreateSubKey(PrinterKey(printerName)))
+            using (var printer = Registry.LocalMachine.CreateSubKey(RegistryExtensions.GetSmartPrinterKey(printerName)))
             {
                 printer.SetValue(RegistryExtensions.OutputPathValue, outputPath);
                 printer.SetValue(PortValue, portName);
@@ -54,13 +54,13 @@ namespace LantaLix.PrintConnector.Driver
                 queue.Commit();
             }
 
-            using (var oldKey = Registry.LocalMachine.OpenSubKey(PrinterKey(printerName)))
-            using (var newKey = Registry.LocalMachine.CreateSubKey(PrinterKey(newPrinterName)))
+            using (var oldKey = Registry.LocalMachine.OpenSubKey(RegistryExtensions.GetSmartPrinterKey(printerName)))
+            using (var newKey = Registry.LocalMachine.CreateSubKey(RegistryExtensions.GetSmartPrinterKey(newPrinterName)))
             {
                 foreach (var name in oldKey.GetValueNames())
                     newKey.SetValue(name, oldKey.GetValue(name));
             }
-            Registry.LocalMachine.DeleteSubKeyTree(PrinterKey(printerName));
+            Registry.LocalMachine.DeleteSubKeyTree(RegistryExtensions.GetSmartPrinterKey(printerName));
         }
 
         /// <summary>
@@ -71,18 +71,13 @@ namespace LantaLix.PrintConnector.Driver
         {
             PrintServer.DeletePrintQueue(printerName);
 
-            using (var printer = Registry.LocalMachine.OpenSubKey(PrinterKey(printerName)))
+            using (var printer = Registry.LocalMachine.OpenSubKey(RegistryExtensions.GetSmartPrinterKey(printerName)))
             {
                 var portName = printer == null ? null : printer.GetValue(PortValue) as string;
                 if (portName != null)
                     Registry.LocalMachine.DeleteSubKeyTree(MonitorPortsKey + @"\" + portName, false);
             }
-            Registry.LocalMachine.DeleteSubKeyTree(PrinterKey(printerName), false);
-        }
-
-        private static string PrinterKey(string printerName)
-        {
-            return RegistryExtensions.SmartPrintersKey + @"\" + printerName;
+            Registry.LocalMachine.DeleteSubKeyTree(RegistryExtensions.GetSmartPrinterKey(printerName), false);
         }
 
         private static void RestartSpooler()
