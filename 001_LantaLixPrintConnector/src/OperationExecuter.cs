@@ -36,9 +36,9 @@ namespace LantaLix.PrintConnector
                 }
                 catch( OperationValidationException ex )
                 {
-                    // ListErrors can be null, and ToList then throws ArgumentNullException out of
-                    // this method.
-                    result.ErrorList = ex.ListErrors.ToList();
+                    // An exception built from a message only has no list; its message becomes the
+                    // one error.
+                    result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
                 }
 
                 if( !result.HasError )
@@ -55,7 +55,7 @@ namespace LantaLix.PrintConnector
                     }
                     catch( OperationValidationException ex )
                     {
-                        result.ErrorList = ex.ListErrors.ToList();
+                        result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
                     }
 
                     if( CommandExecuted != null )
@@ -88,7 +88,7 @@ namespace LantaLix.PrintConnector
                 }
                 catch( OperationValidationException ex )
                 {
-                    result.ErrorList = ex.ListErrors.ToList();
+                    result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
                 }
 
                 if( !result.HasError )
@@ -103,7 +103,7 @@ namespace LantaLix.PrintConnector
                     }
                     catch( OperationValidationException ex )
                     {
-                        result.ErrorList = ex.ListErrors.ToList();
+                        result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
                     }
                 }
 

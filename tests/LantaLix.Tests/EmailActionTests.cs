@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LantaLix.PrintConnector.Model;
 using Microsoft.Office.Interop.Outlook;
@@ -27,6 +28,41 @@ namespace LantaLix.Tests
                 Assert.Contains("Here it is", receiver.Message);
                 Assert.Contains("application/pdf; name=TP1.pdf", receiver.Message);
                 Assert.Contains("JVBERg==", receiver.Message);
+            }
+        }
+
+        [Fact]
+        public void UnsetCcIsSkippedAndEveryFailureIsToasted()
+        {
+            var pdf = new byte[] { 37, 80, 68, 70 };
+            var errors = new List<string>();
+            ToastEventHandler record = t => { if (t.Icon == Toaster.ErrorIcon) lock (errors) errors.Add(t.Message); };
+            Toaster.ToastRaised += record;
+            try
+            {
+                using (var receiver = new SmtpReceiver())
+                {
+                    var action = NewAction();
+                    action.CC = null;
+                    action.Execute(pdf, "TP1.pdf", new SmtpMailer { Address = "127.0.0.1", Port = receiver.Port });
+                    Assert.True(TestHost.WaitFor(() => receiver.Message != null));
+                    Assert.Equal(new[] { "a@test", "b@test" }, receiver.Recipients);
+                }
+
+                using (var receiver = new SmtpReceiver { Refusal = "550 no such user" })
+                {
+                    NewAction().Execute(pdf, "TP1.pdf", new SmtpMailer { Address = "127.0.0.1", Port = receiver.Port });
+                    Assert.True(TestHost.WaitFor(() => { lock (errors) return errors.Count == 1; }));
+                }
+
+                var badAddress = NewAction();
+                badAddress.ToAddress = "nobody";
+                badAddress.Execute(pdf, "TP1.pdf", new SmtpMailer { Address = "127.0.0.1", Port = 25 });
+                Assert.Equal(2, errors.Count);
+            }
+            finally
+            {
+                Toaster.ToastRaised -= record;
             }
         }
 

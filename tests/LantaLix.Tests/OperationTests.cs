@@ -30,6 +30,14 @@ namespace LantaLix.Tests
             }
         }
 
+        private class RefusingOperation : OperationBase<string>
+        {
+            public override string Execute()
+            {
+                throw new OperationValidationException("Printer name taken");
+            }
+        }
+
         private class ParentOperation : Operation
         {
             public override void Execute()
@@ -49,6 +57,10 @@ namespace LantaLix.Tests
             Assert.Equal("Name", result.ErrorList[0].FieldName);
             Assert.False(operation.Executed);
             Assert.Equal("ok", new OperationExecuter<string>().ExecuteCommand<string>(new NamedOperation { Name = "ok" }).Result);
+
+            // A validation exception with a message only is reported as one error carrying it.
+            var refused = new OperationExecuter<string>().ExecuteCommand(new RefusingOperation());
+            Assert.Equal("Printer name taken", Assert.Single(Assert.Single(refused.ErrorList).Params));
         }
 
         [Fact]

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using iTextSharp.text.pdf;
 using LantaLix.PrintConnector;
 using LantaLix.PrintConnector.Model;
@@ -95,6 +97,13 @@ namespace LantaLix.Tests
                 Assert.NotNull(images);
                 Assert.NotEmpty(images.Keys);
             }
+
+            // A stamp wider than the page is shrunk to the page's width and centred on it.
+            reader = new PdfReader(PdfProcessor.Stamp(pdf, A.A.bu(new System.Drawing.Bitmap(4000, 100))));
+            var placement = Regex.Match(Encoding.ASCII.GetString(reader.GetPageContent(1)), @"([-\d.]+) 0 0 [-\d.]+ ([-\d.]+) 0 cm\s*/\w+ Do");
+            Assert.True(placement.Success);
+            var width = float.Parse(placement.Groups[1].Value, CultureInfo.InvariantCulture);
+            Assert.Equal((reader.GetPageSizeWithRotation(1).Width - width) / 2, float.Parse(placement.Groups[2].Value, CultureInfo.InvariantCulture), 1);
         }
 
         [Fact]
@@ -109,6 +118,12 @@ namespace LantaLix.Tests
 
             action.Execute(pdf, name);
             Assert.All(action.OutputPaths, p => Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(p.Path, name))));
+
+            // A missing folder is reported, and the folders after it are still written.
+            action.OutputPaths.Insert(0, new OutputPath { Path = Path.Combine(_folder, "missing") });
+            action.Execute(pdf, "second.pdf");
+            Assert.All(action.OutputPaths.Skip(1), p => Assert.True(File.Exists(Path.Combine(p.Path, "second.pdf"))));
+            Assert.Contains(_toasts, t => t.Icon == Toaster.ErrorIcon);
         }
 
         [Fact]

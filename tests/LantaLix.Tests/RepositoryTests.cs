@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using LantaLix.PrintConnector;
 using LantaLix.PrintConnector.Model;
 using LantaLix.PrintConnector.Repository;
@@ -51,6 +53,15 @@ namespace LantaLix.Tests
             Assert.Equal("Office", printer.Actions.OfType<PhysicalPrintingAction>().Single().PrinterName);
             var mailer = reloaded.GetMailer();
             Assert.Equal(new object[] { "mail.test", 2525, "global", "pw" }, new object[] { mailer.Address, mailer.Port, mailer.Username, mailer.Password });
+
+            // The passwords are kept encrypted on disk; one stored as plain text before still reads.
+            var printersFile = Path.Combine(LantaLixPrintDestination.CommonApplicationDataDirectory, "Printers.xml");
+            Assert.DoesNotContain("\"secret\"", File.ReadAllText(printersFile));
+            Assert.DoesNotContain("\"pw\"", File.ReadAllText(printersFile));
+            var document = XDocument.Load(printersFile);
+            document.Descendants(LantaLixPrintDestination.VirtualPrinter).Single().SetAttributeValue(LantaLixPrintDestination.Password, "plain");
+            document.Save(printersFile);
+            Assert.Equal("plain", new XmlRepository().LoadPrinters().Single().Mailer.Password);
         }
 
         [Fact]

@@ -17,6 +17,8 @@ namespace LantaLix.Tests
         private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
         public readonly List<string> Recipients = new List<string>();
         public string Message;
+        /// <summary>A reply that refuses every recipient, when set.</summary>
+        public string Refusal;
 
         public SmtpReceiver()
         {
@@ -41,6 +43,11 @@ namespace LantaLix.Tests
                 while ((line = reader.ReadLine()) != null)
                 {
                     var command = line.ToUpperInvariant();
+                    if (command.StartsWith("RCPT TO:") && Refusal != null)
+                    {
+                        writer.WriteLine(Refusal);
+                        continue;
+                    }
                     if (command.StartsWith("RCPT TO:"))
                         Recipients.Add(line.Substring(8).Trim('<', '>', ' '));
                     if (command == "DATA")

@@ -54,7 +54,8 @@ namespace LantaLix.PrintConnector.Model
             try
             {
                 // The file name is used as given; a name with directory separators or invalid
-                // characters makes the write throw, and the catch below then drops the mail.
+                // characters makes the write throw, and the catch below then reports the mail as
+                // failed.
                 string path = Path.Combine(Path.GetTempPath(), string.Format("{0}", fileName));
                 File.WriteAllBytes(path, pdfBytes);
 
@@ -79,7 +80,7 @@ namespace LantaLix.PrintConnector.Model
                     mailItem.Display(true);
                 }
             }
-            catch { }
+            catch (System.Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
         }
 
 		public void Execute(byte[] pdfBytes, string fileName, SmtpMailer mailer)
@@ -94,15 +95,14 @@ namespace LantaLix.PrintConnector.Model
 
                 // Recipients are separated by ';'. A null ToAddress throws here, and an empty
                 // entry (such as one left by a trailing ';') makes MailAddress throw, which aborts
-                // the whole send.
+                // the whole send and is reported as an error toast.
                 var toRecipients = ToAddress.Split(';');
                 foreach (var toRecipient in toRecipients)
                     mail.To.Add(new MailAddress(toRecipient));
 
-                var ccRecipients = CC.Split(';');
-                // CC is best effort: an invalid address stops adding the remaining CC entries but
-                // the mail is still sent. A null CC throws above this block, and that aborts the
-                // whole send.
+                var ccRecipients = (CC ?? string.Empty).Split(';');
+                // CC is best effort: an invalid address, or an unset CC, stops adding the remaining
+                // CC entries but the mail is still sent.
                 try
                 {
                     foreach (var copyRecipient in ccRecipients)
@@ -129,16 +129,18 @@ namespace LantaLix.PrintConnector.Model
                 // block.
                 smtpClient.SendCompleted += (x, y) =>
                 {
+                    if (y.Error != null)
+                        Toaster.ToastError(ErrorHelper.GetFriendlyMessage(y.Error.Message));
                     smtpClient.Dispose();
                     mail.Dispose();
                     File.Delete(filePath);
                 };
 
-                // Returns at once. Send errors reach SendCompleted only as event args, which are
-                // not inspected, so they are never reported.
+                // Returns at once. Send errors reach SendCompleted as event args, and are reported
+                // there.
                 smtpClient.SendAsync(mail, null);
             }
-            catch { }
+            catch (System.Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
 		}
 
 	}

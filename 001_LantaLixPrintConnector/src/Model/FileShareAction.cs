@@ -18,16 +18,16 @@ namespace LantaLix.PrintConnector.Model
 
         public void Execute(byte[] pdfBytes, string fileName)
 		{
-            try
+            // A failing folder is reported as an error toast, and the later paths in the list are
+            // still written.
+            foreach (var path in _outputPaths)
             {
-                // A failing folder ends the loop, so later paths in the list are skipped; the
-                // exception is swallowed.
-                foreach (var path in _outputPaths)
+                try
                 {
                     File.WriteAllBytes(Path.Combine(path.Path, string.Format("{0}", fileName)), pdfBytes);
                 }
+                catch (Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
             }
-            catch (Exception) { }
 		}
 
         public void AddPath(OutputPath path)

@@ -28,6 +28,10 @@ namespace LantaLix.PrintConnector.Model
             if( !Directory.Exists( path ) )
                 Directory.CreateDirectory( path );
 
+            // A watcher from an earlier Start is released first, so only the new folder is watched.
+            if( _watcher != null )
+                _watcher.Dispose();
+
             // Only *.pdf names are watched. Created events come through the FileName filter;
             // content writes are not watched, so the end of printing is found by polling for the
             // lock instead.

@@ -26,7 +26,7 @@ namespace LantaLix.PrintConnector.Model
 		{   
             Toaster.ToastInfo(Name, string.Format(Constants.PrintingToQueue, printer.Name));
             // Runs synchronously between the two toasts, so the completion toast follows the
-            // printer's Print call even when that call swallowed an error.
+            // printer's Print call even when that call reported an error.
             printer.Print(postScriptFile, stamp);
             Toaster.ToastInfo(Name, string.Format(Constants.PrintingToQueueCompleted, printer.Name));
 		}

@@ -128,7 +128,7 @@ namespace LantaLix.PrintConnector.Model
                         pThread.Join();
                     }
                 }
-                catch {}
+                catch (Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
             }
 
             if (Actions.Any(x => x is EmailAction || x is FileShareAction))
@@ -331,7 +331,7 @@ namespace LantaLix.PrintConnector.Model
                     File.Delete(xpsDocument.Uri.LocalPath);
                 }
             }
-            catch { }
+            catch (Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
         }
     }
 
@@ -385,7 +385,7 @@ namespace LantaLix.PrintConnector.Model
         public static PrintQueue GetQueue(string printerName)
         {
             // Single throws when no queue or more than one queue has this name; XpsPrinter.Print
-            // catches that, so the job silently does not print.
+            // catches that and reports it as an error toast.
             return GetQueues().Single(x => x.Name == printerName);
         }
     }

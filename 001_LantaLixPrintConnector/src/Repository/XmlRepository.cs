@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml.Linq;
 using LantaLix.PrintConnector.Model;
 using LantaLix.TriggerPrinter.WooCommerceConnector;
@@ -141,7 +143,7 @@ namespace LantaLix.PrintConnector.Repository
                 virtualPrinter.Mailer.Address = printer.Read(LantaLixPrintDestination.Address);
                 virtualPrinter.Mailer.Port = Convert.ToInt32(printer.Read(LantaLixPrintDestination.Port));
                 virtualPrinter.Mailer.Username = printer.Read(LantaLixPrintDestination.Username);
-                virtualPrinter.Mailer.Password = printer.Read(LantaLixPrintDestination.Password);
+                virtualPrinter.Mailer.Password = Unprotect(printer.Read(LantaLixPrintDestination.Password));
                 virtualPrinter.Mailer.UseSSL = Convert.ToBoolean(printer.Read(LantaLixPrintDestination.UseSSL));
                 // The output path comes from the registry, not from the XML.
                 virtualPrinter.OutputPath = RegistryExtensions.GetPrinterOutputPath(virtualPrinter.Name);
@@ -320,7 +322,7 @@ namespace LantaLix.PrintConnector.Repository
             printer.Write(LantaLixPrintDestination.Address, smtpAddress);
             printer.Write(LantaLixPrintDestination.Port, smtpPort);
             printer.Write(LantaLixPrintDestination.Username, smtpUsername);
-            printer.Write(LantaLixPrintDestination.Password, smtpPassword);
+            printer.Write(LantaLixPrintDestination.Password, Protect(smtpPassword));
             printer.Write(LantaLixPrintDestination.FilenamePattern, fileNamePattern);
             printer.Write(LantaLixPrintDestination.UseSSL, useSSL);
             printer.Write(LantaLixPrintDestination.IsSmtp, isSmtp);
@@ -345,6 +347,30 @@ namespace LantaLix.PrintConnector.Repository
         }
 
         /// <summary>
+        /// SMTP passwords are stored encrypted for this machine (DPAPI), so that the program and the
+        /// service can read them and other users see no plain text in the shared folder.
+        /// </summary>
+        private static string Protect(string password)
+        {
+            if (string.IsNullOrEmpty(password)) { return password; }
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.LocalMachine));
+        }
+
+        /// <summary>
+        /// A password stored as plain text before it was encrypted is read as it stands.
+        /// </summary>
+        private static string Unprotect(string stored)
+        {
+            if (string.IsNullOrEmpty(stored)) { return stored; }
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.LocalMachine));
+            }
+            catch (FormatException) { return stored; }
+            catch (CryptographicException) { return stored; }
+        }
+
+        /// <summary>
         /// Reads the shared SMTP settings kept on the Printer element itself. These are separate
         /// from the per-printer mailer fields.
         /// </summary>
@@ -354,7 +380,7 @@ namespace LantaLix.PrintConnector.Repository
             smtp.Address = _printersRoot.Read(LantaLixPrintDestination.SMTPAddress);
             smtp.Port = Convert.ToInt32(_printersRoot.Read(LantaLixPrintDestination.SmtpPort));
             smtp.Username = _printersRoot.Read(LantaLixPrintDestination.SMTPUsername);
-            smtp.Password = _printersRoot.Read(LantaLixPrintDestination.SMTPPassword);
+            smtp.Password = Unprotect(_printersRoot.Read(LantaLixPrintDestination.SMTPPassword));
             return smtp;
         }
 
@@ -363,7 +389,7 @@ namespace LantaLix.PrintConnector.Repository
             _printersRoot.Write(LantaLixPrintDestination.SMTPAddress, mailer.Address);
             _printersRoot.Write(LantaLixPrintDestination.SmtpPort, mailer.Port);
             _printersRoot.Write(LantaLixPrintDestination.SMTPUsername, mailer.Username);
-            _printersRoot.Write(LantaLixPrintDestination.SMTPPassword, mailer.Password);
+            _printersRoot.Write(LantaLixPrintDestination.SMTPPassword, Protect(mailer.Password));
             Save();
         }
 
