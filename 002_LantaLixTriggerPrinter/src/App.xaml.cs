@@ -55,11 +55,17 @@ namespace LantaLix.TriggerPrinter
         {
             var ex = (Exception)e.ExceptionObject;
 
-            vm.ShowDialog(LantaLix.TriggerPrinter.Properties.Resources.Title, ErrorHelper.GetFriendlyMessage(ex.Message));
+            // The program ends after this, maybe before the window exists or off its thread, so
+            // the error is shown in a message box.
+            MessageBox.Show(ErrorHelper.GetFriendlyMessage(ex.Message), LantaLix.TriggerPrinter.Properties.Resources.Title);
         }
 
         void Current_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
         {
+           // Before the view model exists the exception stays unhandled: the program ends, and
+           // CurrentDomain_UnhandledException shows it.
+           if (vm == null)
+               return;
            // Marking the exception handled keeps the application running after the dialog instead
            // of terminating.
            vm.ShowDialog(LantaLix.TriggerPrinter.Properties.Resources.Title, ErrorHelper.GetFriendlyMessage(e.Exception.Message));
@@ -73,7 +79,8 @@ namespace LantaLix.TriggerPrinter
 
         protected override void OnExit(ExitEventArgs e)
         {
-            tb.Dispose();
+            if (tb != null)
+                tb.Dispose();
             base.OnExit(e);
         }
 

@@ -38,6 +38,11 @@ namespace LantaLix.Tests
             share.AddPath(path);
             Assert.Same(path, share.FileShareAction.OutputPaths.Single());
             Assert.Equal("/tmp", share.Paths.Single().Path);
+
+            share.RemovePath(share.Paths.Single());
+            Assert.Empty(share.FileShareAction.OutputPaths);
+            vm.Remove(email);
+            Assert.Equal(new[] { share.Action }, printer.Actions);
         }
 
         [Fact]

@@ -31,12 +31,13 @@ namespace LantaLix.TriggerPrinter.Behaviors {
     /// when no command is bound.
     /// </summary>
     private void OnButtonClicked(object sender, RoutedEventArgs e) {
-      var dialog = new System.Windows.Forms.FolderBrowserDialog();
-      var dialogResult = dialog.ShowDialog();
+      using (var dialog = new System.Windows.Forms.FolderBrowserDialog()) {
+        var dialogResult = dialog.ShowDialog();
 
-      if (dialogResult == System.Windows.Forms.DialogResult.OK && AssociatedObject.DataContext != null) {
-        if (CallbackCommand != null) {
-            CallbackCommand.Execute(dialog.SelectedPath);
+        if (dialogResult == System.Windows.Forms.DialogResult.OK && AssociatedObject.DataContext != null) {
+          if (CallbackCommand != null) {
+              CallbackCommand.Execute(dialog.SelectedPath);
+          }
         }
       }
     }

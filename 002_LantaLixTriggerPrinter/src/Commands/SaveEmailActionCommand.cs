@@ -20,8 +20,8 @@ namespace LantaLix.TriggerPrinter.Commands {
         DependencyProperty.Register("FromAddress", typeof(string), typeof(SaveEmailActionCommand), new PropertyMetadata(null));
 
     /// <summary>
-    /// Copies the bound fields onto the view model before base.Execute saves it. FromAddress is
-    /// bound but not copied here. The cast assumes an e-mail action.
+    /// Copies the bound fields onto the view model before base.Execute saves it. The cast assumes
+    /// an e-mail action.
     /// </summary>
     public override void Execute(object parameter) {
       var action = (EmailActionVM)Action;
@@ -29,6 +29,7 @@ namespace LantaLix.TriggerPrinter.Commands {
       action.Subject = this.Subject;
       action.ToAddress = this.ToAddress;
       action.CC = this.CC;
+      action.FromAddress = this.FromAddress;
       
       base.Execute(parameter);
     }

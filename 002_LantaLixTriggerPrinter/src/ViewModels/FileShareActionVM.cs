@@ -15,7 +15,7 @@ namespace LantaLix.TriggerPrinter.ViewModels
         {
             List<OutputPath> paths = FileShareAction.OutputPaths;
             // Wrappers are built once here; later changes to the model list are only mirrored
-            // through AddPath.
+            // through AddPath and RemovePath.
             _outputPaths = new ObservableCollection<OutputPathVM>(paths.Select(p => new OutputPathVM(p)));
             Paths = new ReadOnlyObservableCollection<OutputPathVM>(_outputPaths);
         }
@@ -36,8 +36,8 @@ namespace LantaLix.TriggerPrinter.ViewModels
 
         public void RemovePath(OutputPathVM outputPathVM)
         {
-            // Only the view list is changed here; FileShareAction.OutputPaths still holds the
-            // path.
+            FileShareAction.OutputPaths.RemoveAll(p => p.Id == outputPathVM.Id);
+            // Model list and view list are both updated so they stay in step.
             _outputPaths.Remove(outputPathVM);
             OnPropertyChanged(() => Paths);
         }

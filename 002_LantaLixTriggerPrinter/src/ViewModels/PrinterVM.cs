@@ -252,7 +252,8 @@ namespace LantaLix.TriggerPrinter.ViewModels
 
         public void Remove(ActionVM action)
         {
-            // Only the view list is changed here; the action stays in VirtualPrinter.Actions.
+            _virtualPrinter.Actions.Remove(action.Action);
+            // Model list and view list are both updated so they stay in step.
             _actionsSource.Remove(action);
             OnPropertyChanged(() => Actions);
         }
