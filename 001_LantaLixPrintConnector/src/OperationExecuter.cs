@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace LantaLix.PrintConnector
@@ -19,6 +20,14 @@ namespace LantaLix.PrintConnector
         }
 
         /// <summary>
+        /// An exception built from a message only has no list; its message becomes the one error.
+        /// </summary>
+        private static List<OperationError> ErrorsOf( OperationValidationException ex )
+        {
+            return ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
+        }
+
+        /// <summary>
         /// CommandExecuted fires only when validation passed, even if Execute then reported errors.
         /// Exceptions other than OperationValidationException propagate to the caller.
         /// </summary>
@@ -36,9 +45,7 @@ namespace LantaLix.PrintConnector
                 }
                 catch( OperationValidationException ex )
                 {
-                    // An exception built from a message only has no list; its message becomes the
-                    // one error.
-                    result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
+                    result.ErrorList = ErrorsOf( ex );
                 }
 
                 if( !result.HasError )
@@ -55,7 +62,7 @@ namespace LantaLix.PrintConnector
                     }
                     catch( OperationValidationException ex )
                     {
-                        result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
+                        result.ErrorList = ErrorsOf( ex );
                     }
 
                     if( CommandExecuted != null )
@@ -88,7 +95,7 @@ namespace LantaLix.PrintConnector
                 }
                 catch( OperationValidationException ex )
                 {
-                    result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
+                    result.ErrorList = ErrorsOf( ex );
                 }
 
                 if( !result.HasError )
@@ -103,7 +110,7 @@ namespace LantaLix.PrintConnector
                     }
                     catch( OperationValidationException ex )
                     {
-                        result.ErrorList = ( ex.ListErrors ?? new[] { new OperationError( (Enum)null, ex.Message ) } ).ToList();
+                        result.ErrorList = ErrorsOf( ex );
                     }
                 }
 
