@@ -103,7 +103,7 @@ namespace LantaLix.PrintConnector.Model
                     {
                         // Unlicensed jobs get the stamp resource as a watermark, and licensed jobs
                         // get null so no stamp is drawn.
-                        printingAction.Execute(new XpsPrinter(printingAction.PrinterName), postScriptFilePath, IsLicensed ? null : global::A.A.bu(global::A.Constant.Stamp));
+                        printingAction.Execute(new XpsPrinter(printingAction.PrinterName), postScriptFilePath, IsLicensed ? null : ImageHelper.GetPngBytes(Properties.Constant.Stamp));
                     };
 
                     // XPS and WPF visual objects need an STA thread. When a WPF application
@@ -117,7 +117,7 @@ namespace LantaLix.PrintConnector.Model
                     {
                         printingThread = () =>
                         {
-                            printingAction.Execute(new XpsPrinter(printingAction.PrinterName), postScriptFilePath, IsLicensed ? null : global::A.A.bu(global::A.Constant.Stamp));
+                            printingAction.Execute(new XpsPrinter(printingAction.PrinterName), postScriptFilePath, IsLicensed ? null : ImageHelper.GetPngBytes(Properties.Constant.Stamp));
                         };
 
                         var pThread = new Thread(printingThread);
@@ -138,7 +138,7 @@ namespace LantaLix.PrintConnector.Model
                 var pdfBytes = PostScriptProcessor.GetPdfA(postScriptFilePath);
 
                 if (!IsLicensed)
-                    pdfBytes = PdfProcessor.Stamp(pdfBytes, global::A.A.bu(global::A.Constant.Stamp));
+                    pdfBytes = PdfProcessor.Stamp(pdfBytes, ImageHelper.GetPngBytes(Properties.Constant.Stamp));
 
                 foreach (EmailAction action in Actions.Where(x => x is EmailAction))
                 {

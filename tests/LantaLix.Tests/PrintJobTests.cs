@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using iTextSharp.text.pdf;
 using LantaLix.PrintConnector;
 using LantaLix.PrintConnector.Model;
+using LantaLix.PrintConnector.Properties;
 using Xunit;
 
 namespace LantaLix.Tests
@@ -90,7 +91,7 @@ namespace LantaLix.Tests
         {
             var pdf = PostScriptProcessor.GetPdfA(TestHost.WritePostScript(_folder, 2));
 
-            var reader = new PdfReader(PdfProcessor.Stamp(pdf, A.A.bu(A.Constant.Stamp)));
+            var reader = new PdfReader(PdfProcessor.Stamp(pdf, ImageHelper.GetPngBytes(Constant.Stamp)));
             for (var page = 1; page <= 2; page++)
             {
                 var images = reader.GetPageN(page).GetAsDict(PdfName.Resources).GetAsDict(PdfName.Xobject);
@@ -99,7 +100,7 @@ namespace LantaLix.Tests
             }
 
             // A stamp wider than the page is shrunk to the page's width and centred on it.
-            reader = new PdfReader(PdfProcessor.Stamp(pdf, A.A.bu(new System.Drawing.Bitmap(4000, 100))));
+            reader = new PdfReader(PdfProcessor.Stamp(pdf, ImageHelper.GetPngBytes(new System.Drawing.Bitmap(4000, 100))));
             var placement = Regex.Match(Encoding.ASCII.GetString(reader.GetPageContent(1)), @"([-\d.]+) 0 0 [-\d.]+ ([-\d.]+) 0 cm\s*/\w+ Do");
             Assert.True(placement.Success);
             var width = float.Parse(placement.Groups[1].Value, CultureInfo.InvariantCulture);

@@ -1,4 +1,4 @@
-namespace A {
+namespace LantaLix.PrintConnector.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -25,7 +25,7 @@ namespace A {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("A.Constant", typeof(Constant).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("LantaLix.PrintConnector.Properties.Constant", typeof(Constant).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -47,11 +47,11 @@ namespace A {
         }
         
         /// <summary>
-        ///   查找类似 System.Drawing.Bitmap 的 System.Drawing.Bitmap 类型的本地化资源。
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap Stamp {
             get {
-                object obj = ResourceManager.GetObject("B", resourceCulture);
+                object obj = ResourceManager.GetObject("Stamp", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

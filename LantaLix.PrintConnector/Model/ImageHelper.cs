@@ -2,14 +2,14 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 
-namespace A
+namespace LantaLix.PrintConnector.Model
 {
-    internal static class A
+    internal static class ImageHelper
     {
         /// <summary>
         /// The bitmap as PNG bytes, the form PdfProcessor and XpsPrinter take a stamp in.
         /// </summary>
-        internal static byte[] bu(Bitmap bitmap)
+        internal static byte[] GetPngBytes(Bitmap bitmap)
         {
             using (var stream = new MemoryStream())
             {
