@@ -53,36 +53,36 @@ namespace LantaLix.PrintConnector.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Invoices.
         /// </summary>
-        public static string Cond {
+        public static string Invoices {
             get {
-                return ResourceManager.GetString("Cond", resourceCulture);
+                return ResourceManager.GetString("Invoices", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Sends invoices to accounting.
         /// </summary>
-        public static string conwft {
+        public static string InvoicesDescription {
             get {
-                return ResourceManager.GetString("conwft", resourceCulture);
+                return ResourceManager.GetString("InvoicesDescription", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to C:\ProgramData\LantaLix\TriggerPrinter\Invoices.
         /// </summary>
-        public static string cvxcv {
+        public static string InvoicesOutputPath {
             get {
-                return ResourceManager.GetString("cvxcv", resourceCulture);
+                return ResourceManager.GetString("InvoicesOutputPath", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Email to Accounting.
         /// </summary>
-        public static string aaa {
+        public static string Email_to_Accounting {
             get {
-                return ResourceManager.GetString("aaa", resourceCulture);
+                return ResourceManager.GetString("Email_to_Accounting", resourceCulture);
             }
         }
         
@@ -98,45 +98,45 @@ namespace LantaLix.PrintConnector.Properties {
         /// <summary>
         ///   Looks up a localized string similar to File Share.
         /// </summary>
-        public static string Fileshare_bdfb {
+        public static string File_Share {
             get {
-                return ResourceManager.GetString("Fileshare_bdfb", resourceCulture);
+                return ResourceManager.GetString("File_Share", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to \\server\share\Invoices.
         /// </summary>
-        public static string rtherhth {
+        public static string InvoicesSharePath {
             get {
-                return ResourceManager.GetString("rtherhth", resourceCulture);
+                return ResourceManager.GetString("InvoicesSharePath", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Physical Printing.
         /// </summary>
-        public static string Physical_Printing_a93a {
+        public static string Physical_Printing {
             get {
-                return ResourceManager.GetString("Physical_Printing_a93a", resourceCulture);
+                return ResourceManager.GetString("Physical_Printing", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Orders.
         /// </summary>
-        public static string Assa {
+        public static string Orders {
             get {
-                return ResourceManager.GetString("Assa", resourceCulture);
+                return ResourceManager.GetString("Orders", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to Virtual printer.
         /// </summary>
-        public static string _Description {
+        public static string Description {
             get {
-                return ResourceManager.GetString("_Description", resourceCulture);
+                return ResourceManager.GetString("Description", resourceCulture);
             }
         }
         
@@ -152,36 +152,36 @@ namespace LantaLix.PrintConnector.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Reports.
         /// </summary>
-        public static string aad {
+        public static string Reports {
             get {
-                return ResourceManager.GetString("aad", resourceCulture);
+                return ResourceManager.GetString("Reports", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to smtp.example.com.
         /// </summary>
-        public static string dfgsdf {
+        public static string SmtpAddress {
             get {
-                return ResourceManager.GetString("dfgsdf", resourceCulture);
+                return ResourceManager.GetString("SmtpAddress", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to user@example.com.
         /// </summary>
-        public static string gfhgf {
+        public static string SmtpUsername {
             get {
-                return ResourceManager.GetString("gfhgf", resourceCulture);
+                return ResourceManager.GetString("SmtpUsername", resourceCulture);
             }
         }
         
         /// <summary>
         ///   Looks up a localized string similar to password.
         /// </summary>
-        public static string ghfgh {
+        public static string SmtpPassword {
             get {
-                return ResourceManager.GetString("ghfgh", resourceCulture);
+                return ResourceManager.GetString("SmtpPassword", resourceCulture);
             }
         }
     }

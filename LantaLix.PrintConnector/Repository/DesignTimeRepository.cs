@@ -22,21 +22,18 @@ namespace LantaLix.PrintConnector.Repository
         {
             var printers = new List<VirtualPrinter>();
 
-            VirtualPrinter virtualPrinter = null;
-
-            VirtualPrinter printer = new VirtualPrinter
+            var virtualPrinter = new VirtualPrinter
                 {
-                    Name = Properties.Resources.Cond,
-                    Description = Properties.Resources.conwft,
-                    OutputPath = Properties.Resources.cvxcv
+                    Name = Properties.Resources.Invoices,
+                    Description = Properties.Resources.InvoicesDescription,
+                    OutputPath = Properties.Resources.InvoicesOutputPath
                 };
-            virtualPrinter = printer;
 
             // The initializer never sets Actions, so the VirtualPrinter constructor must create
             // that collection or these Add calls throw NullReferenceException.
             virtualPrinter.Actions.Add(new EmailAction
                 {
-                    Name = Properties.Resources.aaa
+                    Name = Properties.Resources.Email_to_Accounting
                 });
 
             // Two e-mail actions sit side by side, told apart only by Name.
@@ -48,16 +45,16 @@ namespace LantaLix.PrintConnector.Repository
             // OutputPaths is replaced here with a new list holding one path.
             virtualPrinter.Actions.Add(new FileShareAction
             {
-                Name = Properties.Resources.Fileshare_bdfb,
+                Name = Properties.Resources.File_Share,
                 OutputPaths = new List<OutputPath>() { new OutputPath()
                                                             {
-                                                            Path = Properties.Resources.rtherhth
+                                                            Path = Properties.Resources.InvoicesSharePath
                                                             } }
             });
 
             virtualPrinter.Actions.Add(new PhysicalPrintingAction
         {
-            Name = Properties.Resources.Physical_Printing_a93a
+            Name = Properties.Resources.Physical_Printing
         });
 
             printers.Add(virtualPrinter);
@@ -66,15 +63,15 @@ namespace LantaLix.PrintConnector.Repository
             // and OutputPath resources.
             printers.Add(new VirtualPrinter
                 {
-                    Name = Properties.Resources.Assa,
-                    Description = Properties.Resources._Description,
+                    Name = Properties.Resources.Orders,
+                    Description = Properties.Resources.Description,
                     OutputPath = Properties.Resources.OutputPath
                 });
 
             printers.Add(new VirtualPrinter
                 {
-                    Name = Properties.Resources.aad,
-                    Description = Properties.Resources._Description,
+                    Name = Properties.Resources.Reports,
+                    Description = Properties.Resources.Description,
                     OutputPath = Properties.Resources.OutputPath
                 });
 
@@ -128,10 +125,10 @@ namespace LantaLix.PrintConnector.Repository
         {
             return new SmtpMailer
                 {
-                    Address = Properties.Resources.dfgsdf,
+                    Address = Properties.Resources.SmtpAddress,
                     Port = 123,
-                    Username = Properties.Resources.gfhgf,
-                    Password = Properties.Resources.ghfgh
+                    Username = Properties.Resources.SmtpUsername,
+                    Password = Properties.Resources.SmtpPassword
                 };
         }
 
