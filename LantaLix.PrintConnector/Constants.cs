@@ -13,7 +13,7 @@ namespace LantaLix.PrintConnector
         /// <summary>
         /// Name of the Windows service that can monitor the printers instead of the program.
         /// </summary>
-        public const string Id = "LantaLixTriggerPrinterService";
+        public const string ServiceName = "LantaLixTriggerPrinterService";
 
         public const string TriggerPrinterProductId = "TriggerPrinter";
         public const string TriggerPrinterServiceProductId = "TriggerPrinterService";
@@ -27,7 +27,7 @@ namespace LantaLix.PrintConnector
         /// <summary>
         /// Ghostscript's CMYK TIFF device, which rasterises a job for the physical printers.
         /// </summary>
-        public const string GhostscriptTiffUSgDevice = "tiff32nc";
+        public const string GhostscriptTiffDevice = "tiff32nc";
 
         /// <summary>
         /// The folder a new file-share path starts with.

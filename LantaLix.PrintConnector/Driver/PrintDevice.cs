@@ -45,7 +45,7 @@ namespace LantaLix.PrintConnector.Driver
         /// Renames the print queue and moves the printer's record to the new name; its port and
         /// output folder stay.
         /// </summary>
-        public static void RenameDevice2(string printerName, string newPrinterName)
+        public static void RenameDevice(string printerName, string newPrinterName)
         {
             using (var server = new LocalPrintServer(PrintSystemDesiredAccess.AdministrateServer))
             using (var queue = new PrintQueue(server, printerName, PrintSystemDesiredAccess.AdministratePrinter))

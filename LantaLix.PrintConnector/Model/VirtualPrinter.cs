@@ -177,7 +177,7 @@ namespace LantaLix.PrintConnector.Model
             // Each job gets its own TIFF in the temp folder.
             var tifFilePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(filePath) + ".tif");
 
-            PostScriptProcessor.GetTiff(tifFilePath, filePath, Constants.GhostscriptTiffUSgDevice, 300, "lzw");
+            PostScriptProcessor.GetTiff(tifFilePath, filePath, Constants.GhostscriptTiffDevice, 300, "lzw");
 
             // OnLoad caching reads every frame into memory before the stream closes, which is why
             // the frames stay usable after this block.

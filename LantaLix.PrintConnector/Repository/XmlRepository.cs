@@ -20,8 +20,8 @@ namespace LantaLix.PrintConnector.Repository
     {
         private const string PrintersFile = "Printers.xml";
         private const string LicenceFile = "Licence.xml";
-        private readonly XDocument _printersDocment;
-        private readonly XDocument _licenceDocment;
+        private readonly XDocument _printersDocument;
+        private readonly XDocument _licenceDocument;
         private readonly string _printersPath = Path.Combine(LantaLixPrintDestination.CommonApplicationDataDirectory, PrintersFile);
         private readonly string _licencePath = Path.Combine(LantaLixPrintDestination.CommonApplicationDataDirectory, LicenceFile);
 
@@ -37,33 +37,33 @@ namespace LantaLix.PrintConnector.Repository
             // directly under Printers.
             if (!File.Exists(_printersPath))
             {
-                _printersDocment = new XDocument();
+                _printersDocument = new XDocument();
                 var printers = new XElement(LantaLixPrintDestination.Printers);
                 var printer = new XElement(LantaLixPrintDestination.Printer);
                 printers.Add(printer);
-                _printersDocment.Add(printers);
+                _printersDocument.Add(printers);
                 Save();
             }
             else
             {
-                _printersDocment = XDocument.Load(_printersPath);
+                _printersDocument = XDocument.Load(_printersPath);
             }
 
             if (!File.Exists(_licencePath))
             {
-                _licenceDocment = new XDocument();
-                _licenceDocment.Add(new XElement(LantaLixPrintDestination.Licence));
+                _licenceDocument = new XDocument();
+                _licenceDocument.Add(new XElement(LantaLixPrintDestination.Licence));
                 SaveLicence();
             }
             else
             {
-                _licenceDocment = XDocument.Load(_licencePath);
+                _licenceDocument = XDocument.Load(_licencePath);
                 // A licence file without a Licence root is replaced by an empty one, so any
                 // content it had is discarded and overwritten on disk.
-                if (_licenceDocment.Element(LantaLixPrintDestination.Licence) == null)
+                if (_licenceDocument.Element(LantaLixPrintDestination.Licence) == null)
                 {
-                    _licenceDocment = new XDocument();
-                    _licenceDocment.Add(new XElement(LantaLixPrintDestination.Licence));
+                    _licenceDocument = new XDocument();
+                    _licenceDocument.Add(new XElement(LantaLixPrintDestination.Licence));
                     SaveLicence();
                 }
             }
@@ -80,11 +80,11 @@ namespace LantaLix.PrintConnector.Repository
         {
             var printerNames = RegistryExtensions.GetSmartPrinterNames().ToList();
             // Blank names are excluded so that no unnamed printer entry is created.
-            var matchingPrinterNames =
-                printerNames.Except(_printersRoot.Elements().Select(ReadPrinterName)).Except(new[] { string.Empty }).ToList();
-            if (matchingPrinterNames.Any())
+            var missingPrinterNames =
+                printerNames.Except(_printerElement.Elements().Select(ReadPrinterName)).Except(new[] { string.Empty }).ToList();
+            if (missingPrinterNames.Any())
             {
-                foreach (var printerName in matchingPrinterNames)
+                foreach (var printerName in missingPrinterNames)
                 {
                     // Defaults for a new printer are port 25, SSL on, SMTP and silent on, and
                     // empty credentials. Each call saves the file.
@@ -93,7 +93,7 @@ namespace LantaLix.PrintConnector.Repository
             }
             // Also drops any stored element whose name is absent from the registry list, including
             // entries with no name.
-            var printersToRemove = _printersRoot.Elements().Where(x => !printerNames.Contains(ReadPrinterName(x))).ToList();
+            var printersToRemove = _printerElement.Elements().Where(x => !printerNames.Contains(ReadPrinterName(x))).ToList();
             if (printersToRemove.Any())
             {
                 foreach (var printer in printersToRemove)
@@ -105,14 +105,14 @@ namespace LantaLix.PrintConnector.Repository
         }
 
         /// <summary>
-        /// Despite the name, this is the single Printer element under Printers. It is null if
-        /// either element is missing, and callers below use it without a null check.
+        /// The single Printer element under Printers. It is null if either element is missing,
+        /// and callers below use it without a null check.
         /// </summary>
-        private XElement _printersRoot
+        private XElement _printerElement
         {
             get
             {
-                var root = _printersDocment.Element(LantaLixPrintDestination.Printers);
+                var root = _printersDocument.Element(LantaLixPrintDestination.Printers);
                 return root == null ? null : root.Element(LantaLixPrintDestination.Printer);
             }
         }
@@ -121,7 +121,7 @@ namespace LantaLix.PrintConnector.Repository
         {
             get
             {
-                return _licenceDocment.Element(LantaLixPrintDestination.Licence);
+                return _licenceDocument.Element(LantaLixPrintDestination.Licence);
             }
         }
 
@@ -132,7 +132,7 @@ namespace LantaLix.PrintConnector.Repository
         public List<VirtualPrinter> LoadPrinters()
         {
             var printers = new List<VirtualPrinter>();
-            foreach (var printer in _printersRoot.Elements())
+            foreach (var printer in _printerElement.Elements())
             {
                 var virtualPrinter = new VirtualPrinter();
                 virtualPrinter.Name = printer.Read(LantaLixPrintDestination.Name);
@@ -192,7 +192,7 @@ namespace LantaLix.PrintConnector.Repository
         public void DeletePrinter(string name)
         {
             // Only the first printer with that name is removed. An unknown name does nothing.
-            var printer = _printersRoot.Elements().FirstOrDefault(x => name == x.Read(LantaLixPrintDestination.Name));
+            var printer = _printerElement.Elements().FirstOrDefault(x => name == x.Read(LantaLixPrintDestination.Name));
             if (printer == null) { return; }
             printer.Remove();
             Save();
@@ -204,17 +204,17 @@ namespace LantaLix.PrintConnector.Repository
         /// </summary>
         public void DeleteAction(Guid id)
         {
-            var fileAction = _printersRoot.Descendants(LantaLixPrintDestination.FileAction).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+            var fileAction = _printerElement.Descendants(LantaLixPrintDestination.FileAction).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
             if (fileAction != null)
             {
                 fileAction.Remove();
             }
-            var emailAction = _printersRoot.Descendants(LantaLixPrintDestination.EmailAction).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+            var emailAction = _printerElement.Descendants(LantaLixPrintDestination.EmailAction).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
             if (emailAction != null)
             {
                 emailAction.Remove();
             }
-            var physicalPrintAction = _printersRoot.Descendants(LantaLixPrintDestination.PhysicalPrintAction).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+            var physicalPrintAction = _printerElement.Descendants(LantaLixPrintDestination.PhysicalPrintAction).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
             if (physicalPrintAction != null)
             {
                 physicalPrintAction.Remove();
@@ -224,7 +224,7 @@ namespace LantaLix.PrintConnector.Repository
 
         public void DeletePath(Guid id)
         {
-            var path = _printersRoot.Descendants(LantaLixPrintDestination.Path).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.PathId)));
+            var path = _printerElement.Descendants(LantaLixPrintDestination.Path).FirstOrDefault(x => id == new Guid(x.Read(LantaLixPrintDestination.PathId)));
             if (path == null) { return; }
             path.Remove();
             Save();
@@ -238,13 +238,13 @@ namespace LantaLix.PrintConnector.Repository
         {
             XElement xaction;
             if (action is EmailAction)
-                xaction = _printersRoot.Descendants(LantaLixPrintDestination.EmailAction).FirstOrDefault(x => action.Id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+                xaction = _printerElement.Descendants(LantaLixPrintDestination.EmailAction).FirstOrDefault(x => action.Id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
 
             else if (action is PhysicalPrintingAction)
-                xaction = _printersRoot.Descendants(LantaLixPrintDestination.PhysicalPrintAction).FirstOrDefault(x => action.Id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+                xaction = _printerElement.Descendants(LantaLixPrintDestination.PhysicalPrintAction).FirstOrDefault(x => action.Id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
 
             else
-                xaction = _printersRoot.Descendants(LantaLixPrintDestination.FileAction).FirstOrDefault(x => action.Id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+                xaction = _printerElement.Descendants(LantaLixPrintDestination.FileAction).FirstOrDefault(x => action.Id == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
 
             if (xaction == null)
             {
@@ -257,7 +257,7 @@ namespace LantaLix.PrintConnector.Repository
                 else
                     xaction = new XElement(LantaLixPrintDestination.FileAction);
                 // Single throws if no printer, or more than one, has this name.
-                var printer = _printersRoot.Elements().Single(x => printerName == x.Read(LantaLixPrintDestination.Name));
+                var printer = _printerElement.Elements().Single(x => printerName == x.Read(LantaLixPrintDestination.Name));
                 xaction.Write(LantaLixPrintDestination.ActionId, action.Id);
                 printer.Add(xaction);
             }
@@ -292,10 +292,10 @@ namespace LantaLix.PrintConnector.Repository
         public OutputPath SavePath(Guid actionId, OutputPath outputPath)
         {
             // SingleOrDefault throws if two paths share this id.
-            var xPath = _printersRoot.Descendants(LantaLixPrintDestination.Path).SingleOrDefault(x => new Guid(x.Read(LantaLixPrintDestination.PathId)) == outputPath.Id);
+            var xPath = _printerElement.Descendants(LantaLixPrintDestination.Path).SingleOrDefault(x => new Guid(x.Read(LantaLixPrintDestination.PathId)) == outputPath.Id);
             if (xPath == null)
             {
-                var xAction = _printersRoot.Descendants(LantaLixPrintDestination.FileAction).Single(x => actionId == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
+                var xAction = _printerElement.Descendants(LantaLixPrintDestination.FileAction).Single(x => actionId == new Guid(x.Read(LantaLixPrintDestination.ActionId)));
                 xPath = new XElement(LantaLixPrintDestination.Path);
                 xPath.Write(LantaLixPrintDestination.PathId, outputPath.Id);
                 xAction.Add(xPath);
@@ -311,12 +311,12 @@ namespace LantaLix.PrintConnector.Repository
         /// </summary>
         public void SavePrinter(string name, string newPrinterName, string smtpAddress, int smtpPort, string smtpUsername, string smtpPassword, string fileNamePattern, bool useSSL, bool isSmtp, bool isSilent)
         {
-            var printer = _printersRoot.Elements().SingleOrDefault(x => name == x.Read(LantaLixPrintDestination.Name));
+            var printer = _printerElement.Elements().SingleOrDefault(x => name == x.Read(LantaLixPrintDestination.Name));
             if (printer == null)
             {
                 // Matching by name with SingleOrDefault throws if two printers share a name.
                 printer = new XElement(LantaLixPrintDestination.VirtualPrinter);
-                _printersRoot.Add(printer);
+                _printerElement.Add(printer);
             }
             printer.Write(LantaLixPrintDestination.Name, newPrinterName);
             printer.Write(LantaLixPrintDestination.Address, smtpAddress);
@@ -332,12 +332,12 @@ namespace LantaLix.PrintConnector.Repository
 
         private void Save()
         {
-            _printersDocment.Save(_printersPath);
+            _printersDocument.Save(_printersPath);
         }
 
         private void SaveLicence()
         {
-            _licenceDocment.Save(_licencePath);
+            _licenceDocument.Save(_licencePath);
         }
 
 
@@ -377,19 +377,19 @@ namespace LantaLix.PrintConnector.Repository
         public SmtpMailer GetMailer()
         {
             SmtpMailer smtp = new SmtpMailer();
-            smtp.Address = _printersRoot.Read(LantaLixPrintDestination.SMTPAddress);
-            smtp.Port = Convert.ToInt32(_printersRoot.Read(LantaLixPrintDestination.SmtpPort));
-            smtp.Username = _printersRoot.Read(LantaLixPrintDestination.SMTPUsername);
-            smtp.Password = Unprotect(_printersRoot.Read(LantaLixPrintDestination.SMTPPassword));
+            smtp.Address = _printerElement.Read(LantaLixPrintDestination.SMTPAddress);
+            smtp.Port = Convert.ToInt32(_printerElement.Read(LantaLixPrintDestination.SmtpPort));
+            smtp.Username = _printerElement.Read(LantaLixPrintDestination.SMTPUsername);
+            smtp.Password = Unprotect(_printerElement.Read(LantaLixPrintDestination.SMTPPassword));
             return smtp;
         }
 
         public void SaveSettings(SmtpMailer mailer)
         {
-            _printersRoot.Write(LantaLixPrintDestination.SMTPAddress, mailer.Address);
-            _printersRoot.Write(LantaLixPrintDestination.SmtpPort, mailer.Port);
-            _printersRoot.Write(LantaLixPrintDestination.SMTPUsername, mailer.Username);
-            _printersRoot.Write(LantaLixPrintDestination.SMTPPassword, Protect(mailer.Password));
+            _printerElement.Write(LantaLixPrintDestination.SMTPAddress, mailer.Address);
+            _printerElement.Write(LantaLixPrintDestination.SmtpPort, mailer.Port);
+            _printerElement.Write(LantaLixPrintDestination.SMTPUsername, mailer.Username);
+            _printerElement.Write(LantaLixPrintDestination.SMTPPassword, Protect(mailer.Password));
             Save();
         }
 

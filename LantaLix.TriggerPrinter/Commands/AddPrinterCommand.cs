@@ -15,8 +15,8 @@ namespace LantaLix.TriggerPrinter.Commands
         {
             // The name is chosen before installation so it clashes neither with configured
             // printers nor with printers already installed on the machine.
-            var path = GetVirtualPrinterPath();
-            var op = new InstallPrinterOperation(path, PrinterBaseName);
+            var name = GetVirtualPrinterName();
+            var op = new InstallPrinterOperation(name, PrinterBaseName);
             var vp = op.Execute();
             vp.Mailer.Port = 25;
             vp.FileNamePattern = "%username%-%filename%";
@@ -41,7 +41,7 @@ namespace LantaLix.TriggerPrinter.Commands
         /// Compares names ignoring case, for example "Printer" then "Printer1", "Printer2" until
         /// neither list holds the name.
         /// </summary>
-        private string GetVirtualPrinterPath()
+        private string GetVirtualPrinterName()
         {
             string pName = Properties.Resources.NewTriggerPrinter;
             int pIndex = 1;

@@ -14,13 +14,13 @@ namespace LantaLix.TriggerPrinter.Commands {
   /// </summary>
   public class ResetServiceCommand : BaseCommand {
     /// <summary>
-    /// Restarts the service whose name is Constants.Id, doing nothing if it is absent.
+    /// Restarts the service whose name is Constants.ServiceName, doing nothing if it is absent.
     /// WaitForStatus has no timeout, so the UI blocks until the state is reached. Any error is
     /// shown as a toast.
     /// </summary>
     public override void Execute(object parameter) {
       var services = ServiceController.GetServices();
-      var sc = services.FirstOrDefault(s => s.ServiceName == Constants.Id);
+      var sc = services.FirstOrDefault(s => s.ServiceName == Constants.ServiceName);
       if (sc != null) {
         try {
           if (sc.Status.Equals(ServiceControllerStatus.Running) || sc.Status.Equals(ServiceControllerStatus.StartPending))

@@ -24,7 +24,7 @@ namespace LantaLix.TriggerPrinter.Commands {
     /// </summary>
     public override void Execute(object parameter) {
       if (Shell.SelectedPrinter.Name != this.PrinterName) { // printer name has changed
-        PrintDevice.RenameDevice2(Shell.SelectedPrinter.Name, this.PrinterName);
+        PrintDevice.RenameDevice(Shell.SelectedPrinter.Name, this.PrinterName);
       }
       // An empty or non-numeric port makes TryParse return false and leaves port at 0, which is
       // stored. The view model keeps the original string.

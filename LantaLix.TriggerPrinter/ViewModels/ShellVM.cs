@@ -111,7 +111,7 @@ namespace LantaLix.TriggerPrinter.ViewModels
         /// </summary>
         public bool IsServiceRunning
         {
-            get { return ServiceController.GetServices().Any(s => s.ServiceName == Constants.Id && s.Status == ServiceControllerStatus.Running); }
+            get { return ServiceController.GetServices().Any(s => s.ServiceName == Constants.ServiceName && s.Status == ServiceControllerStatus.Running); }
         }
 
         public bool IsOverlayVisible

@@ -78,7 +78,7 @@ namespace LantaLix.Tests
             Assert.Equal(2, new PdfReader(pdf).NumberOfPages);
 
             var tiff = Path.Combine(_folder, "job.tif");
-            PostScriptProcessor.GetTiff(tiff, postScript, Constants.GhostscriptTiffUSgDevice, 72, "lzw");
+            PostScriptProcessor.GetTiff(tiff, postScript, Constants.GhostscriptTiffDevice, 72, "lzw");
             Assert.Equal("II*", Encoding.ASCII.GetString(File.ReadAllBytes(tiff), 0, 3));
 
             var png = Path.Combine(_folder, "job.png");
