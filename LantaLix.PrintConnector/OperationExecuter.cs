@@ -33,48 +33,41 @@ namespace LantaLix.PrintConnector
         /// </summary>
         public OperationResult<T> ExecuteCommand<T>( OperationBase<T> operation )
         {
+            OperationResult<T> result = new OperationResult<T>();
+
+            operation.OnBeforeValidate();
+
             try
             {
-                OperationResult<T> result = new OperationResult<T>();
+                result.ErrorList = operation.ValidateInput();
+            }
+            catch( OperationValidationException ex )
+            {
+                result.ErrorList = ErrorsOf( ex );
+            }
 
-                operation.OnBeforeValidate();
+            if( !result.HasError )
+            {
+                operation.OnBeforeExecute();
 
                 try
                 {
-                    result.ErrorList = operation.ValidateInput();
+                    // If Execute throws a validation exception, Result keeps its default
+                    // value.
+                    result.Result = operation.Execute();
+
+                    operation.OnExecuteSuccess();
                 }
                 catch( OperationValidationException ex )
                 {
                     result.ErrorList = ErrorsOf( ex );
                 }
 
-                if( !result.HasError )
-                {
-                    operation.OnBeforeExecute();
-
-                    try
-                    {
-                        // If Execute throws a validation exception, Result keeps its default
-                        // value.
-                        result.Result = operation.Execute();
-
-                        operation.OnExecuteSuccess();
-                    }
-                    catch( OperationValidationException ex )
-                    {
-                        result.ErrorList = ErrorsOf( ex );
-                    }
-
-                    if( CommandExecuted != null )
-                        OnCommandExecuted( new OperationEventArgs( operation.GetType().Name ) );
-                }
-
-                return result;
+                if( CommandExecuted != null )
+                    OnCommandExecuted( new OperationEventArgs( operation.GetType().Name ) );
             }
-            catch( Exception )
-            {
-                throw;
-            }
+
+            return result;
         }
 
         /// <summary>
@@ -83,46 +76,39 @@ namespace LantaLix.PrintConnector
         /// </summary>
         public OperationResult ExecuteCommand( OperationBase<TDataContext> operation )
         {
+            OperationResult result = new OperationResult();
+
+            operation.OnBeforeValidate();
+
             try
             {
-                OperationResult result = new OperationResult();
+                result.ErrorList = operation.ValidateInput();
+            }
+            catch( OperationValidationException ex )
+            {
+                result.ErrorList = ErrorsOf( ex );
+            }
 
-                operation.OnBeforeValidate();
+            if( !result.HasError )
+            {
+                operation.OnBeforeExecute();
 
                 try
                 {
-                    result.ErrorList = operation.ValidateInput();
+                    operation.Execute();
+
+                    operation.OnExecuteSuccess();
                 }
                 catch( OperationValidationException ex )
                 {
                     result.ErrorList = ErrorsOf( ex );
                 }
-
-                if( !result.HasError )
-                {
-                    operation.OnBeforeExecute();
-
-                    try
-                    {
-                        operation.Execute();
-
-                        operation.OnExecuteSuccess();
-                    }
-                    catch( OperationValidationException ex )
-                    {
-                        result.ErrorList = ErrorsOf( ex );
-                    }
-                }
-
-                if( CommandExecuted != null )
-                    OnCommandExecuted( new OperationEventArgs( operation.GetType().Name ) );
-
-                return result;
             }
-            catch( Exception )
-            {
-                throw;
-            }
+
+            if( CommandExecuted != null )
+                OnCommandExecuted( new OperationEventArgs( operation.GetType().Name ) );
+
+            return result;
         }
     }
 }

@@ -56,7 +56,7 @@ namespace LantaLix.PrintConnector.Model
                 // The file name is used as given; a name with directory separators or invalid
                 // characters makes the write throw, and the catch below then reports the mail as
                 // failed.
-                string path = Path.Combine(Path.GetTempPath(), string.Format("{0}", fileName));
+                string path = Path.Combine(Path.GetTempPath(), fileName);
                 File.WriteAllBytes(path, pdfBytes);
 
                 Application outlookApp = new Microsoft.Office.Interop.Outlook.ApplicationClass();
@@ -87,7 +87,7 @@ namespace LantaLix.PrintConnector.Model
 		{
             try
             {
-                string filePath = Path.Combine(Path.GetTempPath(), string.Format("{0}", fileName));
+                string filePath = Path.Combine(Path.GetTempPath(), fileName);
                 File.WriteAllBytes(filePath, pdfBytes);
 
                 MailMessage mail = new MailMessage();

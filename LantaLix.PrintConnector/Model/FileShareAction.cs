@@ -24,7 +24,7 @@ namespace LantaLix.PrintConnector.Model
             {
                 try
                 {
-                    File.WriteAllBytes(Path.Combine(path.Path, string.Format("{0}", fileName)), pdfBytes);
+                    File.WriteAllBytes(Path.Combine(path.Path, fileName), pdfBytes);
                 }
                 catch (Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
             }

@@ -42,14 +42,7 @@ namespace LantaLix.PrintConnector.Model
 
             _watcher.Created += WatcherChanged;
 
-            try
-            {
-                _watcher.EnableRaisingEvents = true;
-            }
-            catch( ArgumentException )
-            {
-                throw;
-            }
+            _watcher.EnableRaisingEvents = true;
 
             // Set only after EnableRaisingEvents succeeds, so a failed start leaves IsStarted
             // false.
@@ -78,9 +71,8 @@ namespace LantaLix.PrintConnector.Model
         void WatcherChanged( object sender, FileSystemEventArgs e )
         {
             var filepath = e.FullPath;
-            var changeType = e.ChangeType;
 
-            switch( changeType )
+            switch( e.ChangeType )
             {
                 case WatcherChangeTypes.Created:
                     if( FilePrintingStarted != null )

@@ -77,8 +77,7 @@ namespace LantaLix.PrintConnector.Model
                     processor.StartProcessing(switches.ToArray(), null);
                     // Read only after StartProcessing returns; the pipe is disposed afterwards in
                     // finally.
-                    var outputBytes = gsPipedOutput.Data;
-                    return outputBytes;
+                    return gsPipedOutput.Data;
                 }
                 finally
                 {
@@ -116,14 +115,7 @@ namespace LantaLix.PrintConnector.Model
                 switches.Add(@"-f");
                 switches.Add(filePath);
 
-                try
-                {
-                    processor.StartProcessing(switches.ToArray(), null);
-                }
-                catch
-                {
-                    throw;
-                }
+                processor.StartProcessing(switches.ToArray(), null);
             }
         }
 
@@ -154,15 +146,7 @@ namespace LantaLix.PrintConnector.Model
                 switches.Add(@"-f");
                 switches.Add(filePath);
 
-                try
-                {
-                    processor.StartProcessing(switches.ToArray(), null);
-
-                }
-                catch
-                {
-                    throw;
-                }
+                processor.StartProcessing(switches.ToArray(), null);
             }
         }
 

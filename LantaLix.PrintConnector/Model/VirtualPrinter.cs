@@ -73,7 +73,7 @@ namespace LantaLix.PrintConnector.Model
 
         private void OnPrintingStarted(string filePath)
         {
-            Toaster.ToastInfo(Name, string.Format(Constants.StartJobProcessing));
+            Toaster.ToastInfo(Name, Constants.StartJobProcessing);
         }
 
         private void OnPrintingFinished(string filePath)
@@ -92,14 +92,11 @@ namespace LantaLix.PrintConnector.Model
         /// </summary>
         public void Print(string postScriptFilePath)
         {
-            foreach (var printingAction in Actions.Where(x => x is PhysicalPrintingAction).Select(x => x as PhysicalPrintingAction))
+            foreach (var printingAction in Actions.OfType<PhysicalPrintingAction>())
             {
                 try
                 {
-                    Action startPrinting = null;
-                    ThreadStart printingThread = null;
-
-                    startPrinting = () =>
+                    Action startPrinting = () =>
                     {
                         // Unlicensed jobs get the stamp resource as a watermark, and licensed jobs
                         // get null so no stamp is drawn.
@@ -115,7 +112,7 @@ namespace LantaLix.PrintConnector.Model
                     }
                     else
                     {
-                        printingThread = () =>
+                        ThreadStart printingThread = () =>
                         {
                             printingAction.Execute(new XpsPrinter(printingAction.PrinterName), postScriptFilePath, IsLicensed ? null : ImageHelper.GetPngBytes(Properties.Constant.Stamp));
                         };
@@ -202,7 +199,7 @@ namespace LantaLix.PrintConnector.Model
                     var imgGrid = new System.Windows.Controls.Grid();
 
                     var img = new System.Windows.Controls.Image();
-                    var bm = tifDecoder.Frames[i] as System.Windows.Media.Imaging.BitmapSource;
+                    var bm = tifDecoder.Frames[i];
                     // Freezing lets the bitmap be used by visuals independent of the decoder's
                     // thread.
                     bm.Freeze();

@@ -67,7 +67,7 @@ namespace LantaLix.TriggerPrinter.Commands
         /// </summary>
         private string GetName(string actionName)
         {
-            string name = string.Format("{0}", actionName);
+            string name = actionName;
 
             int i = 1;
 

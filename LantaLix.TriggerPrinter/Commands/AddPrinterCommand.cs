@@ -1,5 +1,6 @@
 using LantaLix.PrintConnector;
 using LantaLix.PrintConnector.Driver;
+using LantaLix.PrintConnector.Repository;
 using LantaLix.TriggerPrinter.Operations;
 using LantaLix.TriggerPrinter.ViewModels;
 using System;
@@ -19,11 +20,11 @@ namespace LantaLix.TriggerPrinter.Commands
             var op = new InstallPrinterOperation(name, PrinterBaseName);
             var vp = op.Execute();
             vp.Mailer.Port = 25;
-            vp.FileNamePattern = "%username%-%filename%";
+            vp.FileNamePattern = LantaLixPrintDestination.FilenameTemplate;
 
-            // Saves the same defaults just set on the printer: port 25 and the
-            // "%username%-%filename%" pattern, with empty server and credentials.
-            Shell.Repository.SavePrinter(vp.Name, vp.Name, string.Empty, 25, string.Empty, string.Empty, "%username%-%filename%", vp.Mailer.UseSSL, vp.IsSmtp, vp.IsSilent);
+            // Saves the same defaults just set on the printer: port 25 and the default file-name
+            // pattern, with empty server and credentials.
+            Shell.Repository.SavePrinter(vp.Name, vp.Name, string.Empty, 25, string.Empty, string.Empty, LantaLixPrintDestination.FilenameTemplate, vp.Mailer.UseSSL, vp.IsSmtp, vp.IsSilent);
             Shell.IsDirty = true;
             vp.IsLicensed = Shell.IsLicensed;
 

@@ -260,12 +260,6 @@ namespace LantaLix.TriggerPrinter.ViewModels
 
         #endregion
 
-        #region Public Methods
-        #endregion
-
-        #region Command Methods
-        #endregion
-
         #region Private Methods
 
         private void _virtualPrinter_PostScriptFinished(object sender, PostScriptEventArgs e)
