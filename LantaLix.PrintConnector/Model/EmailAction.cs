@@ -85,12 +85,13 @@ namespace LantaLix.PrintConnector.Model
 
 		public void Execute(byte[] pdfBytes, string fileName, SmtpMailer mailer)
 		{
+            MailMessage mail = null;
             try
             {
                 string filePath = Path.Combine(Path.GetTempPath(), fileName);
                 File.WriteAllBytes(filePath, pdfBytes);
 
-                MailMessage mail = new MailMessage();
+                mail = new MailMessage();
                 mail.Subject = Subject;
 
                 // Recipients are separated by ';'. A null ToAddress throws here, and an empty
@@ -140,7 +141,14 @@ namespace LantaLix.PrintConnector.Model
                 // there.
                 smtpClient.SendAsync(mail, null);
             }
-            catch (System.Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
+            catch (System.Exception ex)
+            {
+                // The send never started, so SendCompleted will not run: the message is disposed
+                // here to release the attachment's hold on the temp file.
+                if (mail != null)
+                    mail.Dispose();
+                Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message));
+            }
 		}
 
 	}

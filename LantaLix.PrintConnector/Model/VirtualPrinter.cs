@@ -271,9 +271,10 @@ namespace LantaLix.PrintConnector.Model
 
         public override void Print(string sourceFile, byte[] stamp)
         {
+            List<XpsDocument> xpsDocuments = null;
             try
             {
-                var xpsDocuments = ImageToXps(sourceFile, stamp);
+                xpsDocuments = ImageToXps(sourceFile, stamp);
 
                 var outputXpsPath = Path.Combine(Path.GetTempPath(), string.Format("{0}_split.xps", Path.GetFileName(sourceFile)));
 
@@ -328,7 +329,15 @@ namespace LantaLix.PrintConnector.Model
                     File.Delete(xpsDocument.Uri.LocalPath);
                 }
             }
-            catch (Exception ex) { Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message)); }
+            catch (Exception ex)
+            {
+                // The page documents are closed also when the job failed, so their files are not
+                // left open.
+                if (xpsDocuments != null)
+                    foreach (var xpsDocument in xpsDocuments)
+                        xpsDocument.Close();
+                Toaster.ToastError(ErrorHelper.GetFriendlyMessage(ex.Message));
+            }
         }
     }
 
