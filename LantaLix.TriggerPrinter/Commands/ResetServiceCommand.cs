@@ -37,6 +37,8 @@ namespace LantaLix.TriggerPrinter.Commands {
         }
 
       }
+      foreach (var service in services)
+        service.Dispose();
     }
   }
 }
