@@ -14,8 +14,7 @@ namespace LantaLix.PrintConnector
         /// </summary>
         public virtual List<OperationError> ValidateInput()
 		{
-			List<OperationError> validationErrors = new List<OperationError>();
-			return validationErrors;
+			return new List<OperationError>();
 		}
 
 		public virtual void OnBeforeExecute()

@@ -137,7 +137,7 @@ namespace LantaLix.PrintConnector.Model
                 if (!IsLicensed)
                     pdfBytes = PdfProcessor.Stamp(pdfBytes, ImageHelper.GetPngBytes(Properties.Constant.Stamp));
 
-                foreach (EmailAction action in Actions.Where(x => x is EmailAction))
+                foreach (var action in Actions.OfType<EmailAction>())
                 {
                     // SMTP takes precedence over Outlook; IsSilent only matters for the Outlook
                     // path.
@@ -149,7 +149,7 @@ namespace LantaLix.PrintConnector.Model
                         action.ExecuteOutlook(pdfBytes, NamingHelper.GetNameFromPattern(this.FileNamePattern, Name), false);
                 }
 
-                foreach (FileShareAction action in Actions.Where(x => x is FileShareAction))
+                foreach (var action in Actions.OfType<FileShareAction>())
                 {
                     action.Execute(pdfBytes, NamingHelper.GetNameFromPattern(this.FileNamePattern, Name));
                 }
