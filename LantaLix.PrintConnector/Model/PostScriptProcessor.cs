@@ -40,7 +40,7 @@ namespace LantaLix.PrintConnector.Model
 
         #endregion
 
-        #region private Byte[] GetPdfA( string filePath )
+        #region private Byte[] GetPdfAInternal( string filePath )
 
         private Byte[] GetPdfAInternal( string filePath )
         {
@@ -88,7 +88,7 @@ namespace LantaLix.PrintConnector.Model
 
         #endregion
 
-        #region private void GetTiff(string outputPath, string filePath, string device, int resolution, string compression)
+        #region private void GetTiffInternal(string outputPath, string filePath, string device, int resolution, string compression)
 
         /// <summary>
         /// device, compression and resolution are passed to Ghostscript unchecked. For example,
@@ -121,7 +121,7 @@ namespace LantaLix.PrintConnector.Model
 
         #endregion
 
-        #region private void GetPng(string outputPath, string filePath, string device, int resolution, int downscaleFactor)
+        #region private void GetPngInternal(string outputPath, string filePath, string device, int resolution, int downscaleFactor)
 
         /// <summary>
         /// With -dDownScaleFactor, Ghostscript renders at the set resolution and divides it by the

@@ -1,9 +1,7 @@
-using System.Drawing.Printing;
-
 namespace LantaLix.PrintConnector.Model
 {
     /// <summary>
-    /// Color mode and orientation from System.Drawing.Printing.
+    /// Color mode and orientation for a physical printing action.
     /// </summary>
     public class PrinterConfiguration
     {
