@@ -97,13 +97,13 @@ namespace LantaLix.TriggerPrinter
             // with no icon.
             switch (balloonIcon)
             {
-                case "Info":
+                case Toaster.InfoIcon:
                     icon = BalloonIcon.Info;
                     break;
                 case "Warning":
                     icon = BalloonIcon.Warning;
                     break;
-                case "Error":
+                case Toaster.ErrorIcon:
                     icon = BalloonIcon.Error;
                     break;
             }
